@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Zalnorex.Database
+{
+    public static partial class DataHelper
+    {
+        public static class Provisioning
+        {
+            public static List<Domain> UnprovisionedDomains()
+            {
+                var q = from d in GetDbContext().Domains
+                        where d.ProcessedManually || d.ProvisioningStatus < 100
+                        || d.ProvisioningStatus >= 500
+                        orderby d.DomainName
+                        select d;
+
+                return q.ToList();
+            }
+
+            public static List<Mailbox> UnprovisionedMailboxes()
+            {
+                var q = from d in GetDbContext().Mailboxes
+                        where d.ProcessedManually || d.ProvisioningStatus < 100
+                        || d.ProvisioningStatus >= 500
+                        orderby d.DomainName
+                        select d;
+
+                return q.ToList();
+            }
+
+            public static List<Website> UnprovisionedWebsites()
+            {
+                var q = from d in GetDbContext().Websites
+                        where d.ProvisioningStatus < 100
+                        || d.ProvisioningStatus >= 500
+                        orderby d.DomainName
+                        select d;
+
+                return q.ToList();
+            }
+        }
+    }
+}

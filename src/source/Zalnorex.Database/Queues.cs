@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Zalnorex.Data;
+
+namespace Zalnorex.Database
+{
+    public static partial class DataHelper
+    {
+        /// <summary>
+        /// Queue-related methods
+        /// </summary>
+        public static partial class Queues
+        {
+            /// <summary>
+            /// Gets available package prices for a given website
+            /// </summary>
+            /// <param name="website"></param>
+            /// <param name="includePersonal">include Personal packages</param>
+            /// <param name="includeBusiness">include Business packages</param>
+            /// <param name="includeCustom">include Custom packages</param>
+            /// <param name="includeDisabled">include disabled packages</param>
+            /// <returns></returns>
+            public static List<PackagePrice> GetPackagePrices(string website, bool includePersonal, bool includeBusiness, bool includeCustom, bool includeBYO, bool includeDisabled, string currencyCode)
+            {
+                try
+                {
+                    var db = DataHelper.GetDbContext();
+                    var packagePrice = db.PackagePrices.
+                        Where(wp =>
+                            wp.AppliesToWebsiteName == website &&
+                                (
+                                (wp.AppliesToBusiness == true && includeBusiness == true) ||
+                                (wp.AppliesToCustom == true && includeCustom == true) ||
+                                (wp.AppliesToPersonal == true && includePersonal == true) ||
+                                (wp.AppliesToBYO == true && includeBYO == true)
+                                ) &&
+                                (wp.IsDisabled == false || includeDisabled == true)).OrderBy(wp => wp.DurationType);
+
+                    return packagePrice != null && packagePrice.Count() > 0 
+                        ? packagePrice.ToList() : new List<PackagePrice>();
+                    }
+                catch (Exception exe)
+                {
+                    log.Error("Error getting package prices: " + exe);
+                    return null;
+                }
+            }
+
+            public static PackagePrice GetPackagePrice(string website, string currencyCode, string mailProvider, int mailboxes, string hostingPackage, DurationType durationType)
+            {
+                try
+                {
+                    var db = DataHelper.GetDbContext();
+                    var packagePrice =
+                        db.PackagePrices.Where(wp =>
+                            wp.IsDisabled == false &&
+                            wp.AppliesToWebsiteName == website &&
+                            wp.CurrencyCode == currencyCode &&
+                            wp.MailProvider == mailProvider &&
+                            wp.Mailboxes == mailboxes &&
+                            wp.HostingPackage == hostingPackage).FirstOrDefault();
+
+                    if (packagePrice != null)
+                        return packagePrice;
+
+                    packagePrice =
+                       db.PackagePrices.Where(p =>
+                           p.IsDisabled == false &&
+                           p.AppliesToWebsiteName == null &&
+                           p.CurrencyCode == currencyCode &&
+                           p.MailProvider == mailProvider &&
+                           p.Mailboxes == mailboxes &&
+                           p.HostingPackage == hostingPackage).FirstOrDefault();
+
+                    return packagePrice;
+                }
+                catch (Exception exe)
+                {
+                    log.Error("Error getting package price: " + exe);
+                    return null;
+                }
+            }
+
+            /// <summary>
+            /// Gets outstanding email messages where an associated Mailbox was provisioned successfully (ProvisioningStatus = 100)
+            /// </summary>
+            /// <param name="maxResults">Maximum number of results to return</param>
+            /// <returns></returns>
+            public static List<EmailMessage> GetQueuedEmailMessages(int maxResults)
+            {
+                try
+                {
+                    var db = DataHelper.GetDbContext();
+                    var allMessages = db.EmailMessages
+                        .Join(db.Mailboxes, msg => msg.MemberID, mbx => mbx.EmailAddress, (msg, mbx) => new { msg, mbx })
+                        .Where(de =>
+                            de.mbx.ProvisioningStatus == 100 &&
+                            de.msg.SendFailed == false && de.msg.HasBeenSent==false && 
+                            (de.msg.DelayRetryUntilTimestamp == null || de.msg.DelayRetryUntilTimestamp < DateTime.Now))
+                        .OrderBy(de => de.msg.DelayRetryUntilTimestamp)
+                        .Select(de => de.msg);
+                    return maxResults > 0 && maxResults <= allMessages.Count()
+                        ? allMessages.Take(maxResults).ToList() : allMessages.ToList();
+                }
+                catch (Exception exe)
+                {
+                    log.Debug(exe.ToString(), "GetOutstandingEmailMessages");
+                    return null;
+                }
+            }
+        }
+    }
+}
