@@ -1,11 +1,9 @@
-using Componax.ExtensionMethods;
-using Componax.Prospecting;
+using Melvimex.ExtensionMethods;
 using NLog;
 using System;
 using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Linq;
-using Zalnorex.DataObjects;
 using EasySales.Accounts;
 
 namespace Zalnorex.Database

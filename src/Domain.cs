@@ -88,7 +88,7 @@ namespace Zalnorex.Database
                 }
                 else
                 {
-                    return ((Zalnorex.Data.Prospecting.DomainType)DomainType.Value).ToString();
+                    return ((DomainType)DomainType.Value).ToString();
                 }
             }
         }

@@ -4,13 +4,9 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
 using EasySales.Accounts;
-using Melvimex.Prospecting;
 using Zalnorex.Data;
-using Zalnorex.Shared;
-using Zalnorex.Elements;
 using Melvimex.ExtensionMethods;
 
-using Zalnorex.WebAccounts;
 
 namespace Zalnorex.Database
 {

@@ -44,8 +44,8 @@ namespace Zalnorex.Database
             {
                 var dbItems = DataHelper.GetDbContext()
                     .Domains
-                    .Where(d => (d.DomainType == (int)DomainTypes.Alias || 
-                                    d.DomainType == (int)DomainTypes.WebForward) && 
+                    .Where(d => (d.DomainType == (int)DomainType.Alias || 
+                                    d.DomainType == (int)DomainType.WebForward) && 
                                     d.ParentDomainName == domainName);
 
                 return dbItems.ToList();

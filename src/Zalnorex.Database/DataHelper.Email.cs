@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Componax.ExtensionMethods;
+using Melvimex.ExtensionMethods;
 
 namespace Zalnorex.Database
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using EasySales.Accounts;
-using Componax.ExtensionMethods;
+using Melvimex.ExtensionMethods;
 
 namespace Zalnorex.Database
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Componax.ExtensionMethods;
+using Melvimex.ExtensionMethods;
 namespace Zalnorex.Database {
     public static partial class DataHelper {
 
@@ -10,13 +10,21 @@ namespace Zalnorex.Database {
         #region connectionString
 
             private static string connectionString;
+            private static System.Data.IDbConnection connection;
 
             public static ZalnorexDataContext GetDbContext() {
-                return new ZalnorexDataContext(connectionString);
+                return connection == null ? new ZalnorexDataContext(connectionString) : new ZalnorexDataContext(connection);
             }
 
             public static string ConnectionString {
                 set { connectionString = value; }
+            }
+
+            /// <summary>
+            /// A connection for every data context to use in place of the connection string
+            /// </summary>
+            public static System.Data.IDbConnection Connection {
+                set { connection = value; }
             }
 
         #endregion

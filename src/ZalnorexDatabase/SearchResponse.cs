@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Sm = System.Data.Linq.SqlClient.SqlMethods;
 
-using Zalnorex.Database.DataLinq;
 using Zalnorex.Data;
 
 namespace Zalnorex.Database

@@ -1,7 +1,6 @@
 using System;
 using Sm = System.Data.Linq.SqlClient.SqlMethods;
 
-using Zalnorex.Database.DataLinq;
 using Zalnorex.Data;
 
 namespace Zalnorex.Database

@@ -39,62 +39,62 @@ namespace Zalnorex.Database
 
         public int StatusUnknown
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Unknown).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Unknown).Count(); }
         }
 
         public int StatusNotStarted
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.NotStarted).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.NotStarted).Count(); }
         }
 
         public int StatusOnHold
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.OnHold).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.OnHold).Count(); }
         }
 
         public int StatusParked
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Parked).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Parked).Count(); }
         }
 
         public int StatusMockup
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Mockup).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Mockup).Count(); }
         }
 
         public int StatusConstruction
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Construction).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Construction).Count(); }
         }
 
         public int StatusApproval
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Approval).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Approval).Count(); }
         }
 
         public int StatusComplete
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Complete).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Complete).Count(); }
         }
 
         public int StatusRetail
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Retail).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Retail).Count(); }
         }
 
         public int StatusLive
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Live).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Live).Count(); }
         }
 
         public int UpdatesRequired
         {
-            get { return items.Where(w => w.Status == Zalnorex.Data.WebsiteDevelopmentStatus.CompletedUpdatesRequired || w.Status == Zalnorex.Data.WebsiteDevelopmentStatus.LiveUpdatesRequired).Count(); }
+            get { return items.Where(w => w.Status == WebsiteDevelopmentStatus.CompletedUpdatesRequired || w.Status == WebsiteDevelopmentStatus.LiveUpdatesRequired).Count(); }
         }
 
         public int StatusCancelled
         {
-            get { return items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Cancelled).Count(); }
+            get { return items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Cancelled).Count(); }
         }
 
         public List<WebsiteReportDataItem> MostRecentlyUpdated
@@ -111,9 +111,9 @@ namespace Zalnorex.Database
             get
             {
                 var websites = items.Where(w =>
-                    (((w.MasterStatus != Zalnorex.Data.WebsiteDevelopmentMasterStatus.Live) || (w.Status == Zalnorex.Data.WebsiteDevelopmentStatus.LiveUpdatesRequired) || (w.Status == Zalnorex.Data.WebsiteDevelopmentStatus.LiveWaitingOnDomain)) &&
-                    ((w.MasterStatus != Zalnorex.Data.WebsiteDevelopmentMasterStatus.Cancelled) && (w.MasterStatus != Zalnorex.Data.WebsiteDevelopmentMasterStatus.Retail)) &&
-                    (!(w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.OnHold)))).OrderBy(w =>
+                    (((w.MasterStatus != WebsiteDevelopmentMasterStatus.Live) || (w.Status == WebsiteDevelopmentStatus.LiveUpdatesRequired) || (w.Status == WebsiteDevelopmentStatus.LiveWaitingOnDomain)) &&
+                    ((w.MasterStatus != WebsiteDevelopmentMasterStatus.Cancelled) && (w.MasterStatus != WebsiteDevelopmentMasterStatus.Retail)) &&
+                    (!(w.MasterStatus == WebsiteDevelopmentMasterStatus.OnHold)))).OrderBy(w =>
                     w.LastUpdate).Take(30).ToList();
                 return websites;
             }
@@ -123,7 +123,7 @@ namespace Zalnorex.Database
         {
             get
             {
-                var websites = items.Where(w => w.MasterStatus == Zalnorex.Data.WebsiteDevelopmentMasterStatus.Live).OrderByDescending(w => w.WebsiteLive).Take(20).ToList();
+                var websites = items.Where(w => w.MasterStatus == WebsiteDevelopmentMasterStatus.Live).OrderByDescending(w => w.WebsiteLive).Take(20).ToList();
                 return websites;
             }
         }
@@ -132,7 +132,7 @@ namespace Zalnorex.Database
         {
             get
             {
-                var websites = items.Where(w => w.Status == Zalnorex.Data.WebsiteDevelopmentStatus.Unknown).OrderByDescending(w => w.Created).Take(20).ToList();
+                var websites = items.Where(w => w.Status == WebsiteDevelopmentStatus.Unknown).OrderByDescending(w => w.Created).Take(20).ToList();
                 return websites;
             }
         }
@@ -147,8 +147,8 @@ namespace Zalnorex.Database
         
     private string domainName;
     private long id;
-    private Zalnorex.Data.WebsiteDevelopmentStatus status;
-    private Zalnorex.Data.WebsiteDevelopmentMasterStatus masterStatus;
+    private WebsiteDevelopmentStatus status;
+    private WebsiteDevelopmentMasterStatus masterStatus;
     private DateTime lastUpdated;
     private DateTime? websiteLive;
     private DateTime created;

@@ -38,7 +38,7 @@ namespace Zalnorex.Database
                 log.Debug("Getting domain prices for: website: " + website + ", domain: " + domainName + ", type: " + type + ", currency: " + currencyCode);
                 try
                 {
-                    var result = GetDomainPricesInternal(website, domainName, type, currencyCode);
+                    var result = Queues.GetDomainPricesInternal(website, domainName, type, currencyCode);
 
                     if (result != null && result.Count > 0)
                     {
@@ -49,7 +49,7 @@ namespace Zalnorex.Database
                     log.Debug("There were no domain prices matching the website name: " + website);
                     log.Debug("Processing default domain prices..");
 
-                    return GetDomainPricesInternal(null, domainName, type, currencyCode);
+                    return Queues.GetDomainPricesInternal(null, domainName, type, currencyCode);
                 }
                 catch (Exception ex)
                 {

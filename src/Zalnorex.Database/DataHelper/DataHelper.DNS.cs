@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NLog;
-using Componax.ExtensionMethods;
+using Melvimex.ExtensionMethods;
 
 namespace Zalnorex.Database
 {

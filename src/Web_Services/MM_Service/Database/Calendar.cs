@@ -40,6 +40,7 @@ namespace Zalnorex.Database {
 
 	public enum RecurrencePatternType : int 
 	{
+		None = -1,
 		Daily = 0,
 		DailyWeekdays = 1,
 		Weekly = 10,

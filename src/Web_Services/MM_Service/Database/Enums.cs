@@ -33,6 +33,8 @@ namespace Zalnorex.Database {
     }
 
     public enum DomainType : int {
+        None = 0,
+
         SharedDomain = 10,
         ExclusiveDomain = 20,
 
@@ -43,6 +45,8 @@ namespace Zalnorex.Database {
 
         Alias = 60,
         Alias_BYO = 70,
+
+        WebForward = 80,
 
         BYO = 100,
         BYO_NoTransfer = 110,

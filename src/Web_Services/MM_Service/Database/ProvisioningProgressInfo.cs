@@ -8,7 +8,6 @@ using NLog;
 
 using EasySales;
 using EasySales.Accounts;
-using EasySales.Zalnorex;
 
 namespace Zalnorex.Database
 {

@@ -1,5 +1,4 @@
 using Zalnorex.Data;
-using Zalnorex.Data.Services;
 using NLog;
 
 namespace Zalnorex.Database

@@ -37,7 +37,7 @@ namespace Zalnorex.Database
 
             settingsCache = new Dictionary<string, Settings>();
 
-            using (ZalnorexDataContext db = new ZalnorexDataContext(Properties.Settings.Default.ZalnorexConnectionString))
+            using (ZalnorexDataContext db = DataHelper.GetDbContext())
             {
                 foreach (var o in db.Settings.Select(s => s))
                 {

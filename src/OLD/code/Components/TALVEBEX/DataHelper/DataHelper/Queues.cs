@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
-using Componax.ExtensionMethods;
+using Melvimex.ExtensionMethods;
 
 using Zalnorex.Data;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Componax.ExtensionMethods;
+using Melvimex.ExtensionMethods;
 
 using Zalnorex.Data;
 
@@ -17,7 +17,7 @@ namespace Zalnorex.Database
                 {
                     var dc = GetDbContext();
 
-                    return dc.ShoppingCarts.Where(c => c.MemberID == memberID).ToList();
+                    return dc.ShoppingCarts.Where(c => c.MemberID == memberID.ToString()).ToList();
                 }
                 catch (Exception ex)
                 {
@@ -33,7 +33,7 @@ namespace Zalnorex.Database
                 {
                     var dc = GetDbContext();
 
-                    var matches = dc.ShoppingCarts.Where(c => c.ShoppingCartID == cartID);
+                    var matches = dc.ShoppingCarts.Where(c => c.ID == cartID);
 
                     return matches.Count() == 1 ? matches.Single() : null;
                 }
@@ -85,28 +85,6 @@ namespace Zalnorex.Database
                 }
             }
 
-            public static ShoppingCart UpdateCart(ShoppingCart item)
-            {
-                try
-                {
-                    var dc = DataHelper.GetDbContext();
-
-                    var existing = dc.ShoppingCarts.Single(s => s.ShoppingCartID == item.ShoppingCartID);
-
-                    existing.CopyPropertiesFrom(item);
-
-                    dc.SubmitChanges();
-
-                    return existing;
-                }
-                catch (Exception ex)
-                {
-                    log.Debug(ex.ToString(), "UpdateShoppingCart");
-
-                    return null;
-                }
-            }
-
             public static List<ShoppingCartItem> GetItems(long cartID)
             {
                 try
@@ -129,7 +107,7 @@ namespace Zalnorex.Database
                 {
                     var dc = GetDbContext();
 
-                    var matches = dc.ShoppingCartItems.Where(i => i.ShoppingCartItemID == itemID);
+                    var matches = dc.ShoppingCartItems.Where(i => i.ID == itemID);
 
                     return matches.Count() == 1 ? matches.Single() : null;
                 }
@@ -188,7 +166,7 @@ namespace Zalnorex.Database
                 {
                     var dc = DataHelper.GetDbContext();
 
-                    var existing = dc.ShoppingCartItems.Single(i => i.ShoppingCartItemID == item.ShoppingCartItemID);
+                    var existing = dc.ShoppingCartItems.Single(i => i.ID == item.ID);
 
                     existing.CopyPropertiesFrom(item);
 

@@ -1,0 +1,9 @@
+using System;
+
+namespace Zalnorex.Database
+{
+    [Serializable]
+    public class PhoneNumber
+    {
+    }
+}
