@@ -88,7 +88,7 @@ namespace Zalnorex.Database
             }
         }
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OwnedByMemberID", DbType="NVarChar(100) NOT NULL", CanBeNull=false)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OwnedByMemberID", DbType="NVarChar(200) NOT NULL", CanBeNull=false)]
         public string OwnedByMemberID
         {
             get

@@ -42,7 +42,7 @@ namespace Zalnorex.Database
             this._MemberCreditCard = default(EntityRef<MemberCreditCard>);
         }
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MemberID", DbType="NVarChar(100) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MemberID", DbType="NVarChar(200) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
         public string MemberID
         {
             get

@@ -60,7 +60,7 @@ namespace Zalnorex.Database
             }
         }
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MemberID", DbType="NVarChar(100) NOT NULL", CanBeNull=false)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MemberID", DbType="NVarChar(200) NOT NULL", CanBeNull=false)]
         public string MemberID
         {
             get
