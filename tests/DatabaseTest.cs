@@ -32,6 +32,40 @@ namespace Zalnorex.Database.Tests
             ServiceSettings.LoadSettings();
         }
 
+        /// <summary>
+        /// Registers a member through DataHelper, as a caller does
+        /// </summary>
+        protected static Member AddMember(string memberID)
+        {
+            return DataHelper.Members.InsertMember(new Member { MemberID = memberID, Password = "secret1", FirstName = "Ann", LastName = "Lee" });
+        }
+
+        protected static Domain AddDomain(string domainName, string ownerID, int provisioningStatus = 100)
+        {
+            return DataHelper.Domains.Insert(new Domain
+            {
+                DomainName = domainName,
+                LookupName = domainName.Substring(0, domainName.IndexOf('.')),
+                OwnedByMemberID = ownerID,
+                IsOwnedByMember = ownerID != null,
+                CreatedTimestamp = DateTime.Now,
+                ProvisioningStatus = provisioningStatus
+            });
+        }
+
+        protected static Mailbox AddMailbox(string emailAddress, string ownerID, int provisioningStatus = 0)
+        {
+            return DataHelper.Mailboxes.InsertMailbox(new Mailbox
+            {
+                EmailAddress = emailAddress,
+                DomainName = emailAddress.Substring(emailAddress.IndexOf('@') + 1),
+                OwnedByMemberID = ownerID,
+                CreatedTimestamp = DateTime.Now,
+                RegisteredDate = DateTime.Now,
+                ProvisioningStatus = provisioningStatus
+            });
+        }
+
         public void Dispose()
         {
             Connection.Close();
