@@ -128,7 +128,7 @@ namespace Zalnorex.Database
 
                 var prices = from d in dc.DomainPrices
                              where d.IsDisabled == false
-                             && d.AppliesToWebsiteName == website
+                             && object.Equals(d.AppliesToWebsiteName, website)
                                 && d.CurrencyCode == currencyCode
                              orderby d.DurationType
                              select d;

@@ -71,7 +71,7 @@ namespace Zalnorex.Database
                 {
                     var dc = DataHelper.GetDbContext();
 
-                    dc.ShoppingCarts.DeleteOnSubmit(item);
+                    dc.ShoppingCarts.DeleteOnSubmit(dc.ShoppingCarts.Single(c => c.ID == item.ID));
 
                     dc.SubmitChanges();
 
@@ -146,7 +146,7 @@ namespace Zalnorex.Database
                 {
                     var dc = DataHelper.GetDbContext();
 
-                    dc.ShoppingCartItems.DeleteOnSubmit(item);
+                    dc.ShoppingCartItems.DeleteOnSubmit(dc.ShoppingCartItems.Single(i => i.ID == item.ID));
 
                     dc.SubmitChanges();
 
