@@ -193,26 +193,27 @@ namespace Zalnorex.Stubs
             return sql;
         }
 
-        // The schema script's CREATE TABLE: an IDENTITY key becomes SQLite's rowid alias, text compares without case
-        // (as SQL Server's default collation does), and a foreign key names its table without the schema.
+        // The schema script's CREATE TABLE: a BigInt IDENTITY key becomes SQLite's rowid alias (read back as Int64, as
+        // BigInt is), text compares without case (as SQL Server's default collation does), and a foreign key names its
+        // table without the schema.
         private static string TranslateCreateTable(string sql)
         {
             string trigger = "";
-            var identity = Regex.Match(sql, @"(\[\w+\])\s+(?:BIG|SMALL|TINY)?INT\s+IDENTITY(?:\s*\(\s*\d+\s*,\s*\d+\s*\))?(\s+NOT\s+NULL)?", Options);
+            var identity = Regex.Match(sql, @"(\[\w+\])\s+((?:BIG|SMALL|TINY)?INT)\s+IDENTITY(?:\s*\(\s*\d+\s*,\s*\d+\s*\))?(\s+NOT\s+NULL)?", Options);
             if (identity.Success)
             {
                 string column = identity.Groups[1].Value;
                 var key = new Regex(@",\s*CONSTRAINT\s+\[\w+\]\s+PRIMARY\s+KEY\s*(?:CLUSTERED\s*)?\(\s*" + Regex.Escape(column) + @"\s*(?:ASC\s*)?\)", Options);
                 string rest = sql.Substring(identity.Index + identity.Length);
-                if (key.IsMatch(rest) || !Regex.IsMatch(sql, @"\bPRIMARY\s+KEY\b", Options))
+                if (identity.Groups[2].Value.ToUpperInvariant() == "BIGINT" && (key.IsMatch(rest) || !Regex.IsMatch(sql, @"\bPRIMARY\s+KEY\b", Options)))
                 {
-                    sql = sql.Substring(0, identity.Index) + column + " INTEGER PRIMARY KEY AUTOINCREMENT" + identity.Groups[2].Value + key.Replace(rest, "");
+                    sql = sql.Substring(0, identity.Index) + column + " INTEGER PRIMARY KEY AUTOINCREMENT" + identity.Groups[3].Value + key.Replace(rest, "");
                 }
                 else
                 {
-                    // An identity column beside another primary key takes the new row's rowid, set by a trigger.
+                    // Another identity column keeps its type (an Int one is read back as Int32) and takes the new row's rowid, set by a trigger.
                     string table = Regex.Match(sql, @"^\s*CREATE\s+TABLE\s+(?:\[dbo\]\.)?\[(\w+)\]", Options).Groups[1].Value;
-                    sql = sql.Substring(0, identity.Index) + column + " INTEGER" + rest;
+                    sql = sql.Substring(0, identity.Index) + column + " " + identity.Groups[2].Value + rest;
                     trigger = ";\nCREATE TRIGGER [dbo].[" + table + "_identity] AFTER INSERT ON [" + table + "] WHEN NEW." + column + " IS NULL BEGIN "
                         + "UPDATE [" + table + "] SET " + column + " = NEW.rowid WHERE rowid = NEW.rowid; END";
                 }

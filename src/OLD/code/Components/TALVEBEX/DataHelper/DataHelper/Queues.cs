@@ -232,7 +232,7 @@ namespace Zalnorex.Database
 
                     var existing = dc.Websites.Where(w => w.DomainName == item.DomainName).FirstOrDefault();
 
-                    var follow = new String[] { "DomainName", "Member", "AllProperties" };
+                    var follow = new String[] { "DomainName", "Member", "AllProperties", "DevelopmentData", "ManagedHostingData1", "ManagedHostingData2", "SitebuilderData" };
 
                     existing.CopyPropertiesFrom(item, follow);
 
