@@ -48,6 +48,7 @@ namespace Zalnorex.Example
                 EmailAddress = "ann@example.com",
                 DomainName = domain.DomainName,
                 OwnedByMemberID = member.MemberID,
+                OwnedByMemberName = member.FirstName + " " + member.LastName,
                 FirstName = member.FirstName,
                 LastName = member.LastName,
                 IsPaidAccount = true,

@@ -60,6 +60,7 @@ namespace Zalnorex.Database.Tests
                 EmailAddress = emailAddress,
                 DomainName = emailAddress.Substring(emailAddress.IndexOf('@') + 1),
                 OwnedByMemberID = ownerID,
+                OwnedByMemberName = "Ann Lee",
                 CreatedTimestamp = DateTime.Now,
                 RegisteredDate = DateTime.Now,
                 ProvisioningStatus = provisioningStatus

@@ -19,7 +19,7 @@ namespace Zalnorex.Database.Tests
         {
             return DataHelper.Queues.InsertMailbox(new Mailbox
             {
-                EmailAddress = address, DomainName = address.Split('@')[1], OwnedByMemberID = owner,
+                EmailAddress = address, DomainName = address.Split('@')[1], OwnedByMemberID = owner, OwnedByMemberName = "Ann Lee",
                 CreatedTimestamp = DateTime.Now, ProvisioningStatus = status, ProcessedManually = manual, DelayProvisioningUntil = delay
             });
         }

@@ -67,7 +67,7 @@ namespace Zalnorex.Database.Tests
             AddDomain("x.com", "ann@x.com");
             AddMailbox("a@x.com", "ann@x.com");
             DataHelper.Mailboxes.InsertMailbox(
-                new Mailbox { EmailAddress = "b@x.com", DomainName = "x.com", OwnedByMemberID = "ann@x.com", CreatedTimestamp = DateTime.Now, IsPaidAccount = true });
+                new Mailbox { EmailAddress = "b@x.com", DomainName = "x.com", OwnedByMemberID = "ann@x.com", OwnedByMemberName = "Ann Lee", CreatedTimestamp = DateTime.Now, IsPaidAccount = true });
             AddPayment("Completed", 20);
             AddPayment("00,Transaction Approved", 5, false);
             AddPayment("Pending", 100);

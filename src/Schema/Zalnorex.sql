@@ -305,7 +305,7 @@ CREATE TABLE [dbo].[Mailboxes] (
     [EmailAddress] NVarChar(200) NOT NULL,
     [DomainName] NVarChar(100) NOT NULL,
     [OwnedByMemberID] NVarChar(200) NOT NULL,
-    [OwnedByMemberName] NVarChar(200) NULL,
+    [OwnedByMemberName] NVarChar(200) NOT NULL,
     [FirstName] NVarChar(50) NULL,
     [LastName] NVarChar(50) NULL,
     [MultiboxID] BigInt NULL,

@@ -110,7 +110,7 @@ namespace Zalnorex.Database
             }
         }
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OwnedByMemberName", DbType="NVarChar(200)")]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OwnedByMemberName", DbType="NVarChar(200) NOT NULL", CanBeNull=false)]
         public string OwnedByMemberName
         {
             get
