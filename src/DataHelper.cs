@@ -363,6 +363,7 @@ namespace Zalnorex.Database
                     shoppingCart.MemberLastName = cart.MemberLastName;
                     shoppingCart.MemberPassword = cart.MemberPassword;
                     shoppingCart.MemberContactEmail = cart.MemberContactEmail;
+                    shoppingCart.SearchType = (int)cart.SearchType;
 
                     var cn = GetDbContext();
                     

@@ -18,6 +18,7 @@ namespace Zalnorex.Database.Tests
         [Fact]
         public void LoadSettings_reads_the_values_and_the_typed_settings_from_the_Settings_table()
         {
+            AddSettings("SmarterMailRequireSMTPAuthentication", "false", "DisplayItemPricingInDescription", "true");
             AddSettings("CountryCode", "au", "DomainRegistrant", "<DomainRegistrationInfo><FirstName>Ann</FirstName><City>Perth</City></DomainRegistrationInfo>");
             ServiceSettings.LoadSettings();
 
@@ -27,6 +28,8 @@ namespace Zalnorex.Database.Tests
             Assert.Equal(24, ServiceSettings.WhoisCacheExpiryHours);
             Assert.Equal("Ann", ServiceSettings.DomainRegistrant.FirstName);
             Assert.Equal("Perth", ServiceSettings.DomainRegistrant.City);
+            Assert.False(ServiceSettings.SmarterMailRequireSMTPAuthentication);
+            Assert.True(ServiceSettings.DisplayItemPricingInDescription);
         }
 
         [Fact]

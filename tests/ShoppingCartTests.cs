@@ -30,7 +30,7 @@ namespace Zalnorex.Database.Tests
             var info = new ShoppingCartInfo
             {
                 CartID = "cart1", Token = "tok1", ExistingMember = true, MemberEmail = "ann@x.com", Website = "shop", Consultant = "amy",
-                CurrencyCode = "AUD", ProcessManually = true, SubTotal = 40, SetupFee = 5, Total = 45
+                CurrencyCode = "AUD", ProcessManually = true, SubTotal = 40, SetupFee = 5, Total = 45, SearchType = SearchType.Business
             };
             var fromDomain = ItemInfo("x.com");
             fromDomain.DomainInfo = new DomainInfo { DomainName = "x.com", EmailAddress = "ann@x.com", DomainType = DomainType.ExclusiveDomain };
@@ -41,11 +41,12 @@ namespace Zalnorex.Database.Tests
             Assert.True(DataHelper.ShoppingCarts.InsertCart(info));
 
             var byID = DataHelper.ShoppingCarts.GetCartByID("cart1");
-            Assert.Equal(new object[] { "tok1", "ann@x.com", "shop", "amy", true, 5m, 45m },
-                new object[] { byID.Token, byID.MemberEmail, byID.Website, byID.Consultant, byID.ProcessManually, byID.SetupFee, byID.Total });
+            Assert.Equal(new object[] { "tok1", "ann@x.com", "shop", "amy", true, 5m, 45m, SearchType.Business },
+                new object[] { byID.Token, byID.MemberEmail, byID.Website, byID.Consultant, byID.ProcessManually, byID.SetupFee, byID.Total, byID.SearchType });
             Assert.Equal(new[] { "x.com", "y.com" }, byID.Items.Select(i => i.DomainInfo.DomainName));
             Assert.Equal(DomainType.SharedDomain, byID.Items[1].DomainInfo.DomainType);
             Assert.Equal("pw", byID.Items[1].Contact.Password);
+            Assert.Equal(SearchType.Business, DataHelper.ShoppingCarts.GetCartByToken("tok1").SearchType);
             Assert.Equal(byID.ID, DataHelper.ShoppingCarts.GetCartByToken("tok1").ID);
             Assert.Null(DataHelper.ShoppingCarts.GetCartByID("none"));
 

@@ -795,7 +795,7 @@ namespace Zalnorex.Database
 
         public static bool SmarterMailRequireSMTPAuthentication
         {
-            get { return bool.Parse(settingsCache["DisplayItemPricingInDescription"].Value); }
+            get { return bool.Parse(settingsCache["SmarterMailRequireSMTPAuthentication"].Value); }
         }
 
         public static bool SmarterMailShowContentFilteringMenu
