@@ -56,6 +56,7 @@ namespace Zalnorex.Database.Tests
             {
                 db.KnownEmailDomains.InsertOnSubmit(new KnownEmailDomain { Domain = "gmail.com" });
                 db.Surnames.InsertOnSubmit(new Surname { Name = " Smith " });
+                db.Surnames.InsertOnSubmit(new Surname { Name = "Ødegaard" });
                 db.SubmitChanges();
             }
             Assert.True(DataHelper.Utils.IsKnownEmailDomain("gmail.com"));
@@ -68,6 +69,10 @@ namespace Zalnorex.Database.Tests
 
             Assert.Equal(" Smith ", DataHelper.Utils.GetSurname("au", "smith").Name);
             Assert.Null(DataHelper.Utils.GetSurname("au", "jones"));
+            // the lowered name compares without case, every letter lowered, accents kept
+            Assert.Equal(" Smith ", DataHelper.Utils.GetSurname("au", "Smith").Name);
+            Assert.Equal("Ødegaard", DataHelper.Utils.GetSurname("nz", "ødegaard").Name);
+            Assert.Null(DataHelper.Utils.GetSurname("nz", "odegaard"));
 
             Assert.True(DataHelper.Utils.InsertSearchLog(new SearchLog { Timestamp = DateTime.Now }).ID > 0);
             using (var db = DataHelper.GetDbContext())

@@ -37,12 +37,16 @@ namespace Zalnorex.Database.Tests
                 db.CountryInfos.InsertAllOnSubmit(new[]
                 {
                     new CountryInfo { CountryName = "New Zealand" }, new CountryInfo { CountryName = "Atlantis", IsDisabled = true },
-                    new CountryInfo { CountryName = "Australia" }
+                    new CountryInfo { CountryName = "Australia" }, new CountryInfo { CountryName = "eSwatini" },
+                    new CountryInfo { CountryName = "Croatia" }, new CountryInfo { CountryName = "Åland Islands" },
+                    new CountryInfo { CountryName = "Estonia" }, new CountryInfo { CountryName = "Côte d'Ivoire" }
                 });
                 db.SubmitChanges();
             }
 
-            Assert.Equal(new[] { "Australia", "New Zealand" }, DataHelper.Utils.GetCountryList().Select(c => c.CountryName));
+            // as SQL Server's default collation orders them: case ignored, an accented letter with its base letter
+            Assert.Equal(new[] { "Åland Islands", "Australia", "Côte d'Ivoire", "Croatia", "Estonia", "eSwatini", "New Zealand" },
+                DataHelper.Utils.GetCountryList().Select(c => c.CountryName));
         }
 
         [Fact]

@@ -1,12 +1,14 @@
 // Stand-in for SQL Server for this project's tests and example, over SQLite (Mono.Data.Sqlite).
 // A command takes the T-SQL that LINQ to SQL and the schema script send, rewrites what SQLite does not
-// take as it is, and runs it on the connection's SQLite database. GETDATE() is a function added to SQLite.
+// take as it is, and runs it on the connection's SQLite database. GETDATE() is a function added to SQLite, and so
+// are SQL Server's default collation and its LOWER and UPPER, which fold every letter.
 
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -15,6 +17,8 @@ namespace Zalnorex.Stubs
     public class SqlServerCommand : DbCommand
     {
         private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
+
+        internal const string Collation = "Latin1_General_CI_AS";
 
         private static readonly Regex TopPattern = new Regex(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*\(\s*([^()]+?)\s*\)", Options);
 
@@ -108,15 +112,22 @@ namespace Zalnorex.Stubs
             inner.Connection = connection.Sqlite;
             inner.Transaction = transaction?.Inner;
             inner.CommandType = CommandType.Text;
-            inner.CommandText = Translate(sql);
+            string text = Translate(sql);
             inner.Parameters.Clear();
             foreach (SqlServerParameter parameter in parameters)
             {
                 if (withParameters && parameter.Direction == ParameterDirection.Input)
                 {
                     inner.Parameters.Add(parameter.ToSqlite());
+                    // A text parameter takes the database's collation, as on SQL Server, where it then compares with a
+                    // computed text (LOWER(column)) as with the column.
+                    if (parameter.Value is string)
+                    {
+                        text = Regex.Replace(text, Regex.Escape(parameter.ParameterName) + @"(?!\w)", "$0 COLLATE " + Collation);
+                    }
                 }
             }
+            inner.CommandText = text;
             return inner;
         }
 
@@ -194,7 +205,7 @@ namespace Zalnorex.Stubs
         }
 
         // The schema script's CREATE TABLE: a BigInt IDENTITY key becomes SQLite's rowid alias (read back as Int64, as
-        // BigInt is), text compares without case (as SQL Server's default collation does), and a foreign key names its
+        // BigInt is), text takes SQL Server's default collation, and a foreign key names its
         // table without the schema.
         private static string TranslateCreateTable(string sql)
         {
@@ -220,7 +231,7 @@ namespace Zalnorex.Stubs
             }
             sql = Regex.Replace(sql, @"\b(?:NON)?CLUSTERED\b", "", Options);
             sql = Regex.Replace(sql, @"\(\s*MAX\s*\)", "", Options);
-            sql = Regex.Replace(sql, @"(?<![\[\w])(N?(?:VAR)?CHAR|N?TEXT)(\s*\(\s*\d+\s*\))?(?![\]\w])", "$1$2 COLLATE NOCASE", Options);
+            sql = Regex.Replace(sql, @"(?<![\[\w])(N?(?:VAR)?CHAR|N?TEXT)(\s*\(\s*\d+\s*\))?(?![\]\w])", "$1$2 COLLATE " + Collation, Options);
             return Regex.Replace(sql, @"\bREFERENCES\s+\[dbo\]\.", "REFERENCES ", Options) + trigger;
         }
 
@@ -233,6 +244,9 @@ namespace Zalnorex.Stubs
         internal static void RegisterFunctions()
         {
             SqliteFunction.RegisterFunction(typeof(GetDateFunction));
+            SqliteFunction.RegisterFunction(typeof(LowerFunction));
+            SqliteFunction.RegisterFunction(typeof(UpperFunction));
+            SqliteFunction.RegisterFunction(typeof(CollationFunction));
         }
 
         // GETDATE(): local time, which a function result stores in the same text form as a DateTime parameter.
@@ -242,6 +256,36 @@ namespace Zalnorex.Stubs
             public override object Invoke(object[] args)
             {
                 return DateTime.Now;
+            }
+        }
+
+        [SqliteFunction(Name = "LOWER", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private class LowerFunction : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                return args[0] is string text ? text.ToLowerInvariant() : args[0];
+            }
+        }
+
+        [SqliteFunction(Name = "UPPER", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private class UpperFunction : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                return args[0] is string text ? text.ToUpperInvariant() : args[0];
+            }
+        }
+
+        // Latin1_General_CI_AS: case ignored for every letter, accents kept, an accented letter ordered with its base
+        // letter. Texts that the culture's order holds equal but that differ beyond case stay apart.
+        [SqliteFunction(Name = Collation, FuncType = FunctionType.Collation)]
+        private class CollationFunction : SqliteFunction
+        {
+            public override int Compare(string param1, string param2)
+            {
+                int order = string.Compare(param1, param2, CultureInfo.InvariantCulture, CompareOptions.IgnoreCase);
+                return order != 0 ? order : string.CompareOrdinal(param1.ToUpperInvariant(), param2.ToUpperInvariant());
             }
         }
     }
