@@ -18,14 +18,17 @@ namespace Zalnorex.Database
                 {
                     var cn = GetDbContext();
 
-                    var r = cn.PayPalIPNLogs.Single(o => o.ShoppingCartID == txnID);
+                    var r = cn.PayPalIPNLogs.FirstOrDefault(o => o.ShoppingCartID == txnID);
+
+                    if (r == null)
+                        log.Info("The PayPal transaction id: " + txnID + " was not found");
 
                     return (r != null);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    log.Info("The PayPal transaction id: " + txnID + " was not found");
-                    return false;
+                    log.Error("Error checking the PayPal transaction id: " + txnID + ": " + ex);
+                    throw;
                 }
             }
 
@@ -368,7 +371,6 @@ namespace Zalnorex.Database
                     var cn = GetDbContext();
                     
                     cn.ShoppingCarts.InsertOnSubmit(shoppingCart);
-                    cn.SubmitChanges();
 
                     foreach (var i in cart.Items)
                     {
@@ -411,14 +413,16 @@ namespace Zalnorex.Database
                         item.MailBoxes = i.MailBoxes;
                         item.Password = i.Contact.Password;
                         item.ProductTypeID = (int)i.ProductType;
-                        item.ShoppingCartID = shoppingCart.ID;
+                        item.ShoppingCart = shoppingCart;
                         item.SubscriptionDuration = i.SubscriptionDuration;
                         item.SubTotal = i.SubTotal;
                         item.Total = i.Total;
 
                         cn.ShoppingCartItems.InsertOnSubmit(item);
-                        cn.SubmitChanges();
                     }
+
+                    // the cart and its items go in one submit, so a failed item leaves no cart behind
+                    cn.SubmitChanges();
 
                     return true;
                 }

@@ -59,6 +59,14 @@ namespace Zalnorex.Database.Tests
             cart.IsPaid = true;
             Assert.True(DataHelper.ShoppingCarts.UpdateCart(cart));
             Assert.True(DataHelper.ShoppingCarts.GetCartByToken("tok1").IsPaid);
+
+            // an item that can't be stored leaves no cart behind
+            var broken = new ShoppingCartInfo { CartID = "cart2", Token = "tok2", CurrencyCode = "AUD" };
+            broken.Items.Add(ItemInfo("z.com"));
+            broken.Items.Add(new ShoppingCartItemInfo { Description = "no contact" });
+            Assert.False(DataHelper.ShoppingCarts.InsertCart(broken));
+            Assert.Null(DataHelper.ShoppingCarts.GetCartByID("cart2"));
+            Assert.Equal(1, DataHelper.ShoppingCarts.Select(0, 10).TotalRecords);
         }
 
         [Fact]
@@ -97,6 +105,10 @@ namespace Zalnorex.Database.Tests
 
             Assert.True(DataHelper.Legacy.HasPayPalTransactionBeenProcessed("txn1"));
             Assert.False(DataHelper.Legacy.HasPayPalTransactionBeenProcessed("txn2"));
+
+            // a failed lookup is not taken for an unprocessed transaction
+            DataHelper.Connection = new Zalnorex.Stubs.SqlServerConnection("Data Source=" + Folder + ";Initial Catalog=NoSuchDatabase");
+            Assert.ThrowsAny<Exception>(() => DataHelper.Legacy.HasPayPalTransactionBeenProcessed("txn1"));
         }
     }
 }
