@@ -11,15 +11,17 @@ namespace Zalnorex.Database.Tests
             AddMember("ann@card.com");
             Assert.Null(DataHelper.Utils.GetMemberCreditCard("ann@card.com"));
 
-            DataHelper.Utils.SetMemberCreditCard("ann@card.com", new MemberCreditCard { CardType = "Visa", CardNumber = "4111", ExpiryMonth = 1, ExpiryYear = 2030 });
+            DataHelper.Utils.SetMemberCreditCard("ann@card.com", new MemberCreditCard { CardType = "Visa", CardNumber = "4111", CVV2 = "999", ExpiryMonth = 1, ExpiryYear = 2030 });
             Assert.Equal("Visa", DataHelper.Utils.GetMemberCreditCard("ann@card.com").CardType);
+            // the security code is never stored
+            Assert.Null(DataHelper.Utils.GetMemberCreditCard("ann@card.com").CVV2);
 
             DataHelper.Utils.SetMemberCreditCard("ann@card.com", new MemberCreditCard
             {
                 CardType = "Amex", CardNumber = "3400", CardHolderName = "Ann Lee", CVV2 = "123", ExpiryMonth = 2, ExpiryYear = 2031, IsBlacklisted = true
             });
             var card = DataHelper.Utils.GetMemberCreditCard("ann@card.com");
-            Assert.Equal(new object[] { "Amex", "3400", "Ann Lee", "123", 2, 2031 },
+            Assert.Equal(new object[] { "Amex", "3400", "Ann Lee", null, 2, 2031 },
                 new object[] { card.CardType, card.CardNumber, card.CardHolderName, card.CVV2, card.ExpiryMonth, card.ExpiryYear });
             // an update takes only the card's details
             Assert.False(card.IsBlacklisted);

@@ -35,6 +35,7 @@ namespace Zalnorex.Database
                 if (card == null)
                 {
                     cc.MemberID = memberID;
+                    cc.CVV2 = null;
                     c.MemberCreditCards.InsertOnSubmit(cc);
                 }
                 else
@@ -42,7 +43,7 @@ namespace Zalnorex.Database
                     card.CardHolderName = cc.CardHolderName;
                     card.CardNumber = cc.CardNumber;
                     card.CardType = cc.CardType;
-                    card.CVV2 = cc.CVV2;
+                    card.CVV2 = null;
                     card.ExpiryMonth = cc.ExpiryMonth;
                     card.ExpiryYear = cc.ExpiryYear;
                 }
