@@ -23,6 +23,9 @@ namespace Zalnorex.Database.Tests
             Assert.Equal(2, page.TotalRecords);
             Assert.Single(page.Items);
             Assert.Equal("bob@mail.com", DataHelper.Mailboxes.Select(0, 10, null, "bob").Items.Single().EmailAddress);
+            // the domain's owner has no account, so its mailboxes are vendor 2's
+            Assert.Equal(2, DataHelper.Mailboxes.Select(0, 10, 2).TotalRecords);
+            Assert.Empty(DataHelper.Mailboxes.Select(0, 10, 7).Items);
 
             var box = DataHelper.Mailboxes.SelectSingle("ann@mail.com");
             box.FirstName = "Annie";

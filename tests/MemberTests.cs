@@ -29,7 +29,7 @@ namespace Zalnorex.Database.Tests
         {
             AddMember("ann@lee.com");
             var again = new Member { MemberID = "ann@lee.com", Password = "another1" };
-            Assert.Same(again, DataHelper.Members.InsertMember(again));
+            Assert.Null(DataHelper.Members.InsertMember(again));
             Assert.Equal("secret1", DataHelper.Members.GetMemberByID("ann@lee.com").Password);
 
             Member Insert(string id, string password) => DataHelper.Members.InsertMember(new Member { MemberID = id, Password = password });

@@ -5,13 +5,14 @@ namespace Zalnorex.Database.Tests
 {
     public class PriceTests : DatabaseTest
     {
-        static PackagePrice Package(string name, string website, decimal price = 10, bool business = false, bool disabled = false)
+        static PackagePrice Package(string name, string website, decimal price = 10, bool business = false, bool disabled = false,
+            string currencyCode = "AUD", DurationType duration = DurationType.Years)
         {
             return new PackagePrice
             {
                 PackageName = name, Description = name, AppliesToWebsiteName = website, Mailboxes = 1, MailProvider = "mx",
-                HostingPackage = "basic", CurrencyCode = "AUD", Price = price, AppliesToPersonal = !business,
-                AppliesToBusiness = business, IsDisabled = disabled
+                HostingPackage = "basic", CurrencyCode = currencyCode, Price = price, AppliesToPersonal = !business,
+                AppliesToBusiness = business, IsDisabled = disabled, DurationType = (int)duration
             };
         }
 
@@ -36,8 +37,9 @@ namespace Zalnorex.Database.Tests
             DataHelper.PackagePrices.Insert(Package("Business", "shop", business: true));
             DataHelper.PackagePrices.Insert(Package("Old", "shop", disabled: true));
             DataHelper.PackagePrices.Insert(Package("Elsewhere", "other"));
+            DataHelper.PackagePrices.Insert(Package("Kiwi", "shop", currencyCode: "NZD"));
 
-            Assert.Equal(4, DataHelper.PackagePrices.Select(0, 10).TotalRecords);
+            Assert.Equal(5, DataHelper.PackagePrices.Select(0, 10).TotalRecords);
             Assert.Equal("Business", DataHelper.PackagePrices.Select(0, 10, "Busi").Items.Single().PackageName);
             Assert.Equal("Personal", DataHelper.PackagePrices.SelectSingle(personal.ID).PackageName);
 
@@ -63,6 +65,7 @@ namespace Zalnorex.Database.Tests
                     db.MailboxPrices.InsertOnSubmit(new MailboxPrice { AppliesToWebsiteName = website, MailProvider = "mx", CurrencyCode = "AUD", Mailboxes = n });
                     db.HostingPrices.InsertOnSubmit(new HostingPrice { AppliesToWebsiteName = website, HostingPackage = "basic", CurrencyCode = "AUD", Price = n });
                     db.PackagePrices.InsertOnSubmit(Package("P" + n, website, n));
+                    db.PackagePrices.InsertOnSubmit(Package("M" + n, website, 10 * n, duration: DurationType.Months));
                 }
                 db.SubmitChanges();
             }
@@ -75,6 +78,7 @@ namespace Zalnorex.Database.Tests
                 Assert.Equal(n, DataHelper.Queues.GetMailboxPrices(site, "mx", "AUD").Single().Mailboxes);
                 Assert.Equal(n, DataHelper.Queues.GetHostingPrices(site, "basic", "AUD").Single().Price);
                 Assert.Equal(n, DataHelper.Queues.GetPackagePrice(site, "AUD", "mx", 1, "basic", DurationType.Years).Price);
+                Assert.Equal(10 * n, DataHelper.Queues.GetPackagePrice(site, "AUD", "mx", 1, "basic", DurationType.Months).Price);
             }
         }
 

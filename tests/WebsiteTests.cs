@@ -97,6 +97,7 @@ namespace Zalnorex.Database.Tests
             Assert.Equal(S.Unknown, website.DevelopmentData.Status);
             var development = new WebsiteDevelopmentData { Status = S.SiteUnderConstruction, AccountID = 3, Description = "Shop" };
             development.ActivityLog.Add(new WebsiteDevelopmentLogItem("ann", "created", false));
+            development.Messages.Add(new WebsiteDevelopmentMessage("ann", "Welcome", "Hello", null) { IsAdminMessage = true });
             website.DevelopmentData = development;
             website.ProvisioningDataType = "ManagedHosting";
             website.ProvisioningDataVersion = 1;
@@ -107,6 +108,9 @@ namespace Zalnorex.Database.Tests
             Assert.Equal(S.SiteUnderConstruction, stored.DevelopmentData.Status);
             Assert.Equal(3, stored.DevelopmentData.AccountID);
             Assert.Equal("created", stored.DevelopmentData.ActivityLog.Single().Action);
+            // an admin message goes from the vendor to the designer
+            var message = stored.DevelopmentData.Messages.Single();
+            Assert.Equal(new[] { WebsiteDevelopmentParticipant.Vendor, WebsiteDevelopmentParticipant.Designer }, new[] { message.MessageFrom, message.MessageTo });
             Assert.Equal("web1", stored.ManagedHostingData1.WebServer);
             Assert.Null(stored.ManagedHostingData2);
             Assert.Null(stored.SitebuilderData);

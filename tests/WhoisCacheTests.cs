@@ -21,7 +21,7 @@ namespace Zalnorex.Database.Tests
         [Fact]
         public void InsertWhoisCache_keeps_a_lookup_for_the_configured_hours_and_InsertWhoisError_logs_an_error()
         {
-            DataHelper.Utils.InsertWhoisCache("taken.com", true, "Registrar Inc", "registered");
+            DataHelper.Utils.InsertWhoisCache("taken.com", false, "Registrar Inc", "registered");
 
             var cache = DataHelper.Utils.GetWhoisCache("taken.com");
             Assert.True(cache.IsRegistered);
@@ -40,7 +40,7 @@ namespace Zalnorex.Database.Tests
         public void Expired_cache_rows_are_removed_by_CleanupWhoisCache_and_before_GetWhoisCache()
         {
             AddExpired("old.com");
-            DataHelper.Utils.InsertWhoisCache("new.com", false, null, null);
+            DataHelper.Utils.InsertWhoisCache("new.com", true, null, null);
 
             DataHelper.Utils.CleanupWhoisCache();
             using (var db = DataHelper.GetDbContext())

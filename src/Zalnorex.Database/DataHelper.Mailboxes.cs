@@ -111,7 +111,8 @@ namespace Zalnorex.Database
                         keywords.Length == 0 || 
                         keywords.Any(s=>d.EmailAddress.Contains(s)) || 
                         keywords.Any(s=>d.OwnedByMemberID.Contains(s)) || 
-                        keywords.Any(s=>d.OwnedByMemberName.Contains(s)));
+                        keywords.Any(s=>d.OwnedByMemberName.Contains(s)))
+                    .Where(d => vendorID == null || d.Domain.VendorID == vendorID);
 
                 response.TotalRecords = dbItems.Count();
 

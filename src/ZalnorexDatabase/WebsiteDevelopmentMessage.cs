@@ -46,7 +46,7 @@ namespace Zalnorex.Database
 				if(messageTo == WebsiteDevelopmentParticipant.Unknown)
 				{
 					if(isAdminMessage == true)
-						return WebsiteDevelopmentParticipant.Vendor;
+						return WebsiteDevelopmentParticipant.Designer;
 					else
 						return WebsiteDevelopmentParticipant.Designer;
 				}

@@ -126,7 +126,7 @@ namespace Zalnorex.Database
                     if (!MemberIDAvailable(member.MemberID))
                     {
                         log.Debug("InsertMember: The member ID '" + member.MemberID + "' is already registered, aborting");
-                        return member;
+                        return null;
                     }
 
                     if (member.Password.Length < 6 || member.Password.Length > 20)

@@ -79,7 +79,7 @@ namespace Zalnorex.Database
                     cache.CacheCreationTime = DateTime.Now;
                     cache.CacheExpiryTime = DateTime.Now.AddHours(ServiceSettings.WhoisCacheExpiryHours);
                     cache.LookupSuccessful = true;
-                    cache.IsRegistered = isAvailable;
+                    cache.IsRegistered = !isAvailable;
                     cache.Message = message;
                     cache.WhoisDetails = registrar;
 

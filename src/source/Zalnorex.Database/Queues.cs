@@ -29,6 +29,7 @@ namespace Zalnorex.Database
                     var packagePrice = db.PackagePrices.
                         Where(wp =>
                             wp.AppliesToWebsiteName == website &&
+                            wp.CurrencyCode == currencyCode &&
                                 (
                                 (wp.AppliesToBusiness == true && includeBusiness == true) ||
                                 (wp.AppliesToCustom == true && includeCustom == true) ||
@@ -59,7 +60,8 @@ namespace Zalnorex.Database
                             wp.CurrencyCode == currencyCode &&
                             wp.MailProvider == mailProvider &&
                             wp.Mailboxes == mailboxes &&
-                            wp.HostingPackage == hostingPackage).FirstOrDefault();
+                            wp.HostingPackage == hostingPackage &&
+                            wp.DurationType == (int)durationType).FirstOrDefault();
 
                     if (packagePrice != null)
                         return packagePrice;
@@ -71,7 +73,8 @@ namespace Zalnorex.Database
                            p.CurrencyCode == currencyCode &&
                            p.MailProvider == mailProvider &&
                            p.Mailboxes == mailboxes &&
-                           p.HostingPackage == hostingPackage).FirstOrDefault();
+                           p.HostingPackage == hostingPackage &&
+                           p.DurationType == (int)durationType).FirstOrDefault();
 
                     return packagePrice;
                 }
