@@ -81,7 +81,7 @@ namespace Zalnorex.Database
                 {
                     using (ZalnorexDataContext db = GetDbContext())
                     {
-                        var result = db.DNSRecords.Where(d => d.NameServer == nameserver && d.Status < 100)
+                        var result = db.DNSRecords.Where(d => d.NameServer == nameserver && d.Status < (int)DNSRecordStatus.CreateCompleted)
                                                   .OrderBy(d => d.CreatedTimestamp)
                                                   .ThenBy(d => d.EditedTimestamp);
 

@@ -4,6 +4,7 @@ using System.Linq;
 using Melvimex.ExtensionMethods;
 
 using Zalnorex.Data;
+using Zalnorex.Data.Provisioning;
 namespace Zalnorex.Database
 {
     public static partial class DataHelper
@@ -62,7 +63,7 @@ namespace Zalnorex.Database
                 }
 
                 // Delete the mailbox if its provisioning status has been set to 300
-                if (updated.ProvisioningStatus == 300)
+                if (updated.ProvisioningStatus == (int)ProvisioningStatus.Delete)
                 {
                     dbContext.Mailboxes.DeleteOnSubmit(originalDbItem);
                     dbContext.SubmitChanges();

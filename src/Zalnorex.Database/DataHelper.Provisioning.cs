@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Zalnorex.Data.Provisioning;
 
 namespace Zalnorex.Database
 {
@@ -10,8 +11,8 @@ namespace Zalnorex.Database
             public static List<Domain> UnprovisionedDomains()
             {
                 var q = from d in GetDbContext().Domains
-                        where d.ProcessedManually || d.ProvisioningStatus < 100
-                        || d.ProvisioningStatus >= 500
+                        where d.ProcessedManually || d.ProvisioningStatus < (int)ProvisioningStatus.Provisioned
+                        || d.ProvisioningStatus >= (int)ProvisioningStatus.Failed
                         orderby d.DomainName
                         select d;
 
@@ -21,8 +22,8 @@ namespace Zalnorex.Database
             public static List<Mailbox> UnprovisionedMailboxes()
             {
                 var q = from d in GetDbContext().Mailboxes
-                        where d.ProcessedManually || d.ProvisioningStatus < 100
-                        || d.ProvisioningStatus >= 500
+                        where d.ProcessedManually || d.ProvisioningStatus < (int)ProvisioningStatus.Provisioned
+                        || d.ProvisioningStatus >= (int)ProvisioningStatus.Failed
                         orderby d.DomainName
                         select d;
 
@@ -32,8 +33,8 @@ namespace Zalnorex.Database
             public static List<Website> UnprovisionedWebsites()
             {
                 var q = from d in GetDbContext().Websites
-                        where d.ProvisioningStatus < 100
-                        || d.ProvisioningStatus >= 500
+                        where d.ProvisioningStatus < (int)ProvisioningStatus.Provisioned
+                        || d.ProvisioningStatus >= (int)ProvisioningStatus.Failed
                         orderby d.DomainName
                         select d;
 

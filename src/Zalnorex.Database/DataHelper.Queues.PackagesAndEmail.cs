@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zalnorex.Data;
+using Zalnorex.Data.Provisioning;
 
 namespace Zalnorex.Database
 {
@@ -98,7 +99,7 @@ namespace Zalnorex.Database
                     var allMessages = db.EmailMessages
                         .Join(db.Mailboxes, msg => msg.MemberID, mbx => mbx.EmailAddress, (msg, mbx) => new { msg, mbx })
                         .Where(de =>
-                            de.mbx.ProvisioningStatus == 100 &&
+                            de.mbx.ProvisioningStatus == (int)ProvisioningStatus.Provisioned &&
                             de.msg.SendFailed == false && de.msg.HasBeenSent==false && 
                             (de.msg.DelayRetryUntilTimestamp == null || de.msg.DelayRetryUntilTimestamp < DateTime.Now))
                         .OrderBy(de => de.msg.DelayRetryUntilTimestamp)

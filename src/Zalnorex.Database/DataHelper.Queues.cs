@@ -5,6 +5,7 @@ using System.Linq;
 using Melvimex.ExtensionMethods;
 
 using Zalnorex.Data;
+using Zalnorex.Data.Provisioning;
 
 namespace Zalnorex.Database
 {
@@ -20,7 +21,7 @@ namespace Zalnorex.Database
 
                     var all = dc.Domains.Where(
                             o =>  (!o.ProcessedManually || includeManual)
-                                  && (o.ProvisioningStatus != null && o.ProvisioningStatus < 100) 
+                                  && (o.ProvisioningStatus != null && o.ProvisioningStatus < (int)ProvisioningStatus.Provisioned) 
                                   && (o.DelayProvisioningUntil == null || o.DelayProvisioningUntil < DateTime.Now)
                         ).OrderBy(o => o.DelayProvisioningUntil);
 
@@ -82,8 +83,8 @@ namespace Zalnorex.Database
                         (o, dom) => new { o, dom }
                     ).Where(
                             h => (!h.o.ProcessedManually || includeManual)
-                                  && (h.dom.ProvisioningStatus >= 100) && (h.dom.ProvisioningStatus < 500)
-                                  && (h.o.ProvisioningStatus < 100)
+                                  && (h.dom.ProvisioningStatus >= (int)ProvisioningStatus.Provisioned) && (h.dom.ProvisioningStatus < (int)ProvisioningStatus.Failed)
+                                  && (h.o.ProvisioningStatus < (int)ProvisioningStatus.Provisioned)
                                   && (h.o.DelayProvisioningUntil == null || h.o.DelayProvisioningUntil < DateTime.Now)
                         ).OrderBy(h => h.o.DelayProvisioningUntil).Select(h => h.o);
 
@@ -210,7 +211,7 @@ namespace Zalnorex.Database
 
                     var all = dc.Websites.Where(
                             o => (!o.ConfigurationFailed || includeFailed) 
-                                  && (o.ProvisioningStatus != null && o.ProvisioningStatus < 100) 
+                                  && (o.ProvisioningStatus != null && o.ProvisioningStatus < (int)ProvisioningStatus.Provisioned) 
                                   && (o.DelayProvisioningUntil == null || o.DelayProvisioningUntil < DateTime.Now)
                         ).OrderBy(o => o.DelayProvisioningUntil);
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melvimex.ExtensionMethods;
+using Zalnorex.Data.Provisioning;
 namespace Zalnorex.Database {
     public static partial class DataHelper {
 
@@ -49,7 +50,7 @@ namespace Zalnorex.Database {
                 from m in db.Mailboxes
                 where 
                     !m.IsPaidAccount &&
-                    m.ProvisioningStatus < 100 &&
+                    m.ProvisioningStatus < (int)ProvisioningStatus.Provisioned &&
                     m.RegisteredDate != null && 
                     m.RegisteredDate < DateTime.Now.AddMinutes(-minutesAgo) 
                 orderby m.RegisteredDate
