@@ -8,27 +8,27 @@ namespace Zalnorex.Database
 
 	public static class CompiledQueries {
 
-		public static readonly System.Func<
-			ZalnorexDataContext, System.Linq.IQueryable<Website>> 
-			GetAllWebsites = System.Data.Linq.CompiledQuery.Compile(
+		public static readonly Func<
+			ZalnorexDataContext, IQueryable<Website>> 
+			GetAllWebsites = CompiledQuery.Compile(
 				(ZalnorexDataContext db) =>
 					from c in db.Websites
 					where (c.HostingPackage != "DomainRedirect")
 					select c);
 
 		
-		public static readonly System.Func<
-			ZalnorexDataContext, System.String, Website> 
-			GetWebsiteByDomain = System.Data.Linq.CompiledQuery.Compile(
-				(ZalnorexDataContext db, System.String domainName) =>
+		public static readonly Func<
+			ZalnorexDataContext, string, Website> 
+			GetWebsiteByDomain = CompiledQuery.Compile(
+				(ZalnorexDataContext db, string domainName) =>
 					(from c in db.Websites
 					 where ((c.DomainName == domainName))
 					 select c).FirstOrDefault());
 
 		
-		public static readonly System.Func<
-			ZalnorexDataContext, System.Int64, Website> 
-			GetWebsiteByID = System.Data.Linq.CompiledQuery.Compile(
+		public static readonly Func<
+			ZalnorexDataContext, long, Website> 
+			GetWebsiteByID = CompiledQuery.Compile(
 				(ZalnorexDataContext db, long id) =>
 					(from c in db.Websites
 					 where (c.ID == id)

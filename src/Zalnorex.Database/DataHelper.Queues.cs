@@ -155,16 +155,13 @@ namespace Zalnorex.Database
 
             public static Mailbox FindMailbox(string address)
             {
-                Mailbox retval;
                 try
                 {
                     log.Debug("FindMailbox: " + address);
 
-                    retval = null;
-
                     var dc = GetDbContext();
 
-                    retval = dc.Mailboxes.Where(m => m.EmailAddress == address).FirstOrDefault();
+                    var retval = dc.Mailboxes.Where(m => m.EmailAddress == address).FirstOrDefault();
 
                     log.Debug("Returning mailbox: " + (retval == null ? "NONE" : retval.EmailAddress));
 

@@ -14,7 +14,7 @@ namespace Zalnorex.Database
                 ZalnorexDataContext db = GetDbContext();
 
                 var uds = from o in db.CustomOrders
-                          where o.UsedDate != (DateTime?)null
+                          where o.UsedDate != null
                               && o.UsedDate >= fromDate 
                               && o.UsedDate <= toDate
                               && (affiliate == null || o.Affiliate == null || o.Affiliate == affiliate)
@@ -33,7 +33,7 @@ namespace Zalnorex.Database
                     sd.ServiceMaint = d.ServiceMaintenance / 12;
                     sd.SetupFee = d.SetupFee;
                     sd.Website = "UBS";
-                    sd.AmountCollected = (d.Deposit > 0) ? (decimal)d.Deposit : (decimal)d.SetupFee;
+                    sd.AmountCollected = (d.Deposit > 0) ? d.Deposit : d.SetupFee;
 
                     listSD.Add(sd);
                 }

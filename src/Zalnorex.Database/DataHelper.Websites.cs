@@ -32,7 +32,7 @@ namespace Zalnorex.Database
                 var ctx = GetDbContext();
 
                 var all = CompiledQueries.GetAllWebsites.Invoke(ctx).ToList();
-                var query = from d in all.ToList()
+                var query = from d in all
                             where
                                 (designerID == null || d.DesignerID == designerID)
                                 && (masterStatus == null || d.MasterStatusValue.Value == masterStatus)

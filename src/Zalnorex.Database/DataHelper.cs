@@ -113,7 +113,7 @@ namespace Zalnorex.Database {
             while (current > end) {
                 System.Diagnostics.Debug.WriteLine("Looping though this week's days..");
                 result.Items.Add(GetOverviewReportItem(
-                    ((DayOfWeek)current.DayOfWeek).ToString() + " (" + current.Day + "/" + current.Month + ")", 
+                    current.DayOfWeek.ToString() + " (" + current.Day + "/" + current.Month + ")", 
                     current.DateOnly(), 
                     current.GetEndOfDay()));
                 current = current.AddDays(-1);

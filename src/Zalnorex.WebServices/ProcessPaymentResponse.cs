@@ -97,8 +97,8 @@ namespace Zalnorex.WebServices
 
         public decimal ReturnAmount
         {
-            set { ewayReturnAmount = (int)(value * (decimal)100.00); }
-            get { return (decimal)ewayReturnAmount / (decimal)100.00; }
+            set { ewayReturnAmount = (int)(value * 100m); }
+            get { return ewayReturnAmount / 100m; }
         }
 
         /// <summary>
