@@ -96,28 +96,23 @@ namespace Zalnorex.Database
                 }
             }
             public static List<DomainPrice> GetDomainPricesInternal(string website, string domainName, DomainType type, string currencyCode)
-            {                
-                
+            {
+                var websitePrices = GetDomainPricesInternal(website, currencyCode);
 
+                var prices = websitePrices.Where(d => d.IsMatch(domainName));
+
+                if (prices != null && prices.Count() > 0)
                 {
-                    var websitePrices = GetDomainPricesInternal(website, currencyCode);
-
-                    var prices = websitePrices.Where(d => d.IsMatch(domainName));
-
-                    if (prices != null && prices.Count() > 0)
-                    {
-                        return prices.ToList();
-                    }
+                    return prices.ToList();
+                }
 
 
 
-                    var defaultPrices = websitePrices.Where(d => d.Extension == null).OrderBy(d => d.DurationType);
+                var defaultPrices = websitePrices.Where(d => d.Extension == null).OrderBy(d => d.DurationType);
 
-                    if (defaultPrices != null && defaultPrices.Count() > 0)
-                    {
-                        return defaultPrices.ToList();
-                    }
-
+                if (defaultPrices != null && defaultPrices.Count() > 0)
+                {
+                    return defaultPrices.ToList();
                 }
                 return null;
             }

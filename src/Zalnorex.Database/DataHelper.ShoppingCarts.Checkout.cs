@@ -182,7 +182,6 @@ namespace Zalnorex.Database
                     shoppingCart.CartID = cart.CartID;
                     shoppingCart.MemberID = (cart.ExistingMember == true) ? cart.MemberEmail: null;
                     shoppingCart.ReferrerID = cart.Referrer;
-                    shoppingCart.ReferrerID = cart.Referrer;
                     shoppingCart.Website = cart.Website;
                     shoppingCart.ConsultantID = cart.Consultant;
                     shoppingCart.ProcessManually = cart.ProcessManually;

@@ -475,7 +475,7 @@ namespace Zalnorex.Database
          if (i >= 1000 && i < 1100) return WebsiteDevelopmentMasterStatus.Live;
          if (i >= 2000 && i < 2100) return WebsiteDevelopmentMasterStatus.Cancelled;
          if (i >= 3000 && i < 4000) return WebsiteDevelopmentMasterStatus.Parked;
-         if (i >= 4000 && i == 4000) return WebsiteDevelopmentMasterStatus.Retail;
+         if (i == 4000) return WebsiteDevelopmentMasterStatus.Retail;
          return WebsiteDevelopmentMasterStatus.Unknown;
       }
       public static string GetMasterStatusText(WebsiteDevelopmentMasterStatus status)

@@ -44,12 +44,7 @@ namespace Zalnorex.Database
 			get
 			{
 				if(messageTo == WebsiteDevelopmentParticipant.Unknown)
-				{
-					if(isAdminMessage == true)
-						return WebsiteDevelopmentParticipant.Designer;
-					else
-						return WebsiteDevelopmentParticipant.Designer;
-				}
+					return WebsiteDevelopmentParticipant.Designer;
 				else
 					return messageTo;
 			}
