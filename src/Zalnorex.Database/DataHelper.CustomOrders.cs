@@ -64,12 +64,12 @@ namespace Zalnorex.Database
                 return order;
             }
 
-            public static CustomOrder Insert(CustomOrder cart)
+            public static CustomOrder Insert(CustomOrder order)
             {
                 ZalnorexDataContext c = GetDbContext();
-                c.CustomOrders.InsertOnSubmit(cart);
+                c.CustomOrders.InsertOnSubmit(order);
                 c.SubmitChanges();
-                return cart;
+                return order;
             }
 
         }

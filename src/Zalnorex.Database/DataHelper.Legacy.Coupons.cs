@@ -142,13 +142,13 @@ namespace Zalnorex.Database
                 }
             }
 
-            public static bool InsertCouponHistory(CouponHistory coupon)
+            public static bool InsertCouponHistory(CouponHistory history)
             {
                 try
                 {
                     using (var d = GetDbContext())
                     {
-                        d.CouponHistories.InsertOnSubmit(coupon);
+                        d.CouponHistories.InsertOnSubmit(history);
                         d.SubmitChanges();
                     }
 

@@ -47,19 +47,19 @@ namespace Zalnorex.Database
             public static PackagePrice Update(PackagePrice updated, long originalID)
             {
                 ZalnorexDataContext c = GetDbContext();
-                PackagePrice order = c.PackagePrices.Single(o => o.ID == originalID);
-                order.CopyPropertiesFrom(updated, "ID");
+                PackagePrice price = c.PackagePrices.Single(o => o.ID == originalID);
+                price.CopyPropertiesFrom(updated, "ID");
                 c.SubmitChanges();
 
-                return order;
+                return price;
             }
 
-            public static PackagePrice Insert(PackagePrice cart)
+            public static PackagePrice Insert(PackagePrice price)
             {
                 ZalnorexDataContext c = GetDbContext();
-                c.PackagePrices.InsertOnSubmit(cart);
+                c.PackagePrices.InsertOnSubmit(price);
                 c.SubmitChanges();
-                return cart;
+                return price;
             }
 
         }

@@ -27,7 +27,7 @@ namespace Zalnorex.Database
                 try
                 {
                     var db = DataHelper.GetDbContext();
-                    var packagePrice = db.PackagePrices.
+                    var prices = db.PackagePrices.
                         Where(wp =>
                             wp.AppliesToWebsiteName == website &&
                             wp.CurrencyCode == currencyCode &&
@@ -39,12 +39,12 @@ namespace Zalnorex.Database
                                 ) &&
                                 (wp.IsDisabled == false || includeDisabled == true)).OrderBy(wp => wp.DurationType);
 
-                    return packagePrice != null && packagePrice.Count() > 0 
-                        ? packagePrice.ToList() : new List<PackagePrice>();
+                    return prices != null && prices.Count() > 0 
+                        ? prices.ToList() : new List<PackagePrice>();
                     }
-                catch (Exception exe)
+                catch (Exception ex)
                 {
-                    log.Error("Error getting package prices: " + exe);
+                    log.Error("Error getting package prices: " + ex);
                     return null;
                 }
             }
@@ -79,9 +79,9 @@ namespace Zalnorex.Database
 
                     return packagePrice;
                 }
-                catch (Exception exe)
+                catch (Exception ex)
                 {
-                    log.Error("Error getting package price: " + exe);
+                    log.Error("Error getting package price: " + ex);
                     return null;
                 }
             }
@@ -107,9 +107,9 @@ namespace Zalnorex.Database
                     return maxResults > 0 && maxResults <= allMessages.Count()
                         ? allMessages.Take(maxResults).ToList() : allMessages.ToList();
                 }
-                catch (Exception exe)
+                catch (Exception ex)
                 {
-                    log.Debug(exe.ToString(), "GetOutstandingEmailMessages");
+                    log.Debug(ex.ToString(), "GetOutstandingEmailMessages");
                     return null;
                 }
             }

@@ -54,9 +54,9 @@ namespace Zalnorex.Database
 
                     var existing = dc.Domains.Single(o => o.DomainName == item.DomainName);
 
-                    var follow = new String[] { "DomainName", "Mailboxes", "AllProperties" };
+                    var excluded = new String[] { "DomainName", "Mailboxes", "AllProperties" };
 
-                    existing.CopyPropertiesFrom(item, follow);
+                    existing.CopyPropertiesFrom(item, excluded);
 
                     dc.SubmitChanges();
 
@@ -134,9 +134,9 @@ namespace Zalnorex.Database
 
                     var existing = dc.Mailboxes.Single(o => o.EmailAddress == item.EmailAddress);
 
-                    var follow = new String[] { "EmailAddress", "MailboxReferrals", "Member", "Domain", "AllProperties" };
+                    var excluded = new String[] { "EmailAddress", "MailboxReferrals", "Member", "Domain", "AllProperties" };
 
-                    existing.CopyPropertiesFrom(item, follow);
+                    existing.CopyPropertiesFrom(item, excluded);
 
                     dc.SubmitChanges();
 
@@ -230,9 +230,9 @@ namespace Zalnorex.Database
 
                     var existing = dc.Websites.Where(w => w.DomainName == item.DomainName).FirstOrDefault();
 
-                    var follow = new String[] { "DomainName", "Member", "AllProperties", "DevelopmentData", "ManagedHostingData1", "ManagedHostingData2", "SitebuilderData" };
+                    var excluded = new String[] { "DomainName", "Member", "AllProperties", "DevelopmentData", "ManagedHostingData1", "ManagedHostingData2", "SitebuilderData" };
 
-                    existing.CopyPropertiesFrom(item, follow);
+                    existing.CopyPropertiesFrom(item, excluded);
 
                     dc.SubmitChanges();
 

@@ -13,7 +13,7 @@ namespace Zalnorex.Database
             {
                 ZalnorexDataContext db = GetDbContext();
 
-                var uds = from o in db.CustomOrders
+                var usedOrders = from o in db.CustomOrders
                           where o.UsedDate != null
                               && o.UsedDate >= fromDate 
                               && o.UsedDate <= toDate
@@ -21,9 +21,9 @@ namespace Zalnorex.Database
                           orderby o.UsedDate
                         select o;
 
-                List<SalesData> listSD = new List<SalesData>();
+                List<SalesData> sales = new List<SalesData>();
 
-                foreach (var d in uds)
+                foreach (var d in usedOrders)
                 {
                     SalesData sd = new SalesData();
                     sd.Date = d.UsedDate.Value;
@@ -35,7 +35,7 @@ namespace Zalnorex.Database
                     sd.Website = "UBS";
                     sd.AmountCollected = (d.Deposit > 0) ? d.Deposit : d.SetupFee;
 
-                    listSD.Add(sd);
+                    sales.Add(sd);
                 }
 
                 var shopCarts = from c in db.ShoppingCarts
@@ -61,12 +61,12 @@ namespace Zalnorex.Database
                     sd.AmountCollected = (decimal)d.SetupFee;
                     sd.Salesman = d.ConsultantID.Replace("ZALNOREX01\\", "");
 
-                    listSD.Add(sd);
+                    sales.Add(sd);
 
                 }
 
                 //sorting
-                var sortedList = listSD.OrderBy(d => d.Salesman).ThenBy(d => d.Date).ToList();
+                var sortedList = sales.OrderBy(d => d.Salesman).ThenBy(d => d.Date).ToList();
 
                 return sortedList;
 

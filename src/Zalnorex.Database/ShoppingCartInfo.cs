@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Us = Zalnorex.Data.Provisioning.Domains;
+using Zalnorex.Data.Provisioning.Domains;
 
 namespace Zalnorex.Database
 {
@@ -35,7 +35,7 @@ namespace Zalnorex.Database
         private string referrer;
         private string website;
         private List<ShoppingCartItemInfo> items;
-        private Zalnorex.Data.Provisioning.Domains.DomainRegistrationInfo registrantInfo;
+        private DomainRegistrationInfo registrantInfo;
         private SearchType searchType;
         private string token;
         private bool isPaid;
@@ -277,7 +277,7 @@ namespace Zalnorex.Database
             set { token = value; }
         }
 
-        public Us.DomainRegistrationInfo RegistrantInfo
+        public DomainRegistrationInfo RegistrantInfo
         {
             get { return registrantInfo; }
             set { registrantInfo = value; }
