@@ -812,4 +812,3 @@ namespace Zalnorex.Database
 		}
 	}
 }
-#pragma warning restore 1591

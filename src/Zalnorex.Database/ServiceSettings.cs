@@ -254,7 +254,7 @@ namespace Zalnorex.Database
         }
 
         /// <summary>
-        /// 'Domain Registration ({0} ISPConfig items)'
+        /// 'Domain Registration ({0} items)'
         /// Substitute the number of items in.
         /// </summary>
         public static string MultiItemDescriptionPlural
@@ -697,7 +697,7 @@ namespace Zalnorex.Database
 
         #endregion
 
-        #region OpenXchange
+        #region WindowsLive
 
         public static string WindowsLiveUserName
         {

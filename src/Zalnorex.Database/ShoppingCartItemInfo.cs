@@ -5,10 +5,10 @@ using Zalnorex.Data;
 
 namespace Zalnorex.Database
 {
-	[Serializable()]
 	/// <summary>
 	/// This class stores information about a shopping cart item.
 	/// </summary>
+	[Serializable()]
 	public class ShoppingCartItemInfo
 	{
 		ProductType productType;
