@@ -267,10 +267,10 @@ namespace Zalnorex.Database
             case WebsiteDevelopmentStatus.WaitingForDesignerMockup: return "Mockup - Waiting for designer";
             case WebsiteDevelopmentStatus.WaitingForMockupCustomerApproval: return "Mockup - Waiting for customer approval";
             case WebsiteDevelopmentStatus.WaitingForMockupRevisions: return "Mockup - Waiting for designer revisions";
-            case WebsiteDevelopmentStatus.WaitingForBRIRITORMockupApproval: return "Mockup - Waiting for coordinator approval";
+            case WebsiteDevelopmentStatus.WaitingForUBSMockupApproval: return "Mockup - Waiting for coordinator approval";
             case WebsiteDevelopmentStatus.WaitingForFinalCustomerApproval: return "Completed - Waiting for customer approval";
             case WebsiteDevelopmentStatus.WaitingForFinalRevisions: return "Completed - Waiting for final revisions";
-            case WebsiteDevelopmentStatus.WaitingForBRIRITORFinalApproval: return "Completed - Waiting for coordinator approval";
+            case WebsiteDevelopmentStatus.WaitingForUBSFinalApproval: return "Completed - Waiting for coordinator approval";
             case WebsiteDevelopmentStatus.CompletedDesignerPaidWaitingForDomainTransfer: return "Completed - Design finished, Waiting for domain transfer";
             case WebsiteDevelopmentStatus.CompletedDesignerPaidWaitingForDomainTransferAndPayment: return "Completed - Design finished, Waiting for domain transfer and final payment";
             case WebsiteDevelopmentStatus.CompletedDesignerPaidWaitingForFinalPayment: return "Completed - Design finished, Waiting for final payment";

@@ -36,7 +36,7 @@ namespace Zalnorex.Database
 
 		WaitingForDesignerMockup = 300,
 
-		WaitingForBRIRITORMockupApproval = 310,
+		WaitingForUBSMockupApproval = 310,
 
 		WaitingForMockupRevisions = 320,
 
@@ -54,7 +54,7 @@ namespace Zalnorex.Database
 
 		SiteUnderConstructionDesignerPaidWaitingOnContent = 430,
 
-		WaitingForBRIRITORFinalApproval = 500,
+		WaitingForUBSFinalApproval = 500,
 
 		WaitingForFinalRevisions = 510,
 
