@@ -98,7 +98,7 @@ namespace Zalnorex.Database
                     var q = c.EmailMessages.Single(o => o.ID == message.ID);
                     q.CopyPropertiesFrom(message, "ID", "MemberID", "AllProperties");
                     c.SubmitChanges();
-                    return message;
+                    return q;
                 }
                 catch (Exception exc)
                 {

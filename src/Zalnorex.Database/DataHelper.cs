@@ -122,7 +122,7 @@ namespace Zalnorex.Database {
 
             result.Items.Add(GetOverviewReportItem("This Week", 
                 DateTime.Today.FirstDayOfWeek(),
-                DateTime.Today.FirstDayOfWeek().AddDays(7).GetEndOfDay()));
+                DateTime.Today.FirstDayOfWeek().AddDays(6).GetEndOfDay()));
 
             result.Items.Add(GetOverviewReportItem("Last Week", 
                 DateTime.Today.FirstDayOfWeek().AddDays(-7),
@@ -130,11 +130,11 @@ namespace Zalnorex.Database {
 
             result.Items.Add(GetOverviewReportItem("This Month",
                 DateTime.Today.FirstDayOfMonth(),
-                DateTime.Today.FirstDayOfMonth().AddMonths(1)));
+                DateTime.Today.FirstDayOfMonth().AddMonths(1).AddDays(-1).GetEndOfDay()));
 
             result.Items.Add(GetOverviewReportItem("Last Month",
                 DateTime.Today.FirstDayOfMonth().AddMonths(-1),
-                DateTime.Today.FirstDayOfMonth()));
+                DateTime.Today.FirstDayOfMonth().AddDays(-1).GetEndOfDay()));
 
 
             result.Items.Add(GetOverviewReportItem(
@@ -216,7 +216,8 @@ namespace Zalnorex.Database {
 
             public static UpdateDatabaseInfo<Domain> Update(Domain original, Domain updated) {
                 ZalnorexDataContext db = DataHelper.GetDbContext();
-                var domain = (from d in db.Domains where d.DomainName == original.DomainName select d).Single();
+                var domain = (from d in db.Domains where d.DomainName == original.DomainName select d).SingleOrDefault();
+                if (domain == null) return new UpdateDatabaseInfo<Domain>("The domain was not found", null);
                 if (domain.ToPropertiesString() != original.ToPropertiesString()) {
                     DataHelper.log.Debug("The domain has changed since editing began..");
                     DataHelper.log.Debug("Original: " + original.ToPropertiesString());

@@ -102,7 +102,6 @@ namespace Zalnorex.Database
             {
                 if (!vendorLookedUp)
                 {
-                    vendorLookedUp = true;
                     var account=EasySales.Accounts.AccountHelper.GetAccount(OwnedByMemberID);
 
                     if (account == null)
@@ -113,11 +112,16 @@ namespace Zalnorex.Database
                     {
                         vendorID = account.VendorID;
                     }
-                    
+                    vendorLookedUp = true;
                 }
 
                 return vendorID;
             }
+        }
+
+        partial void OnOwnedByMemberIDChanged()
+        {
+            vendorLookedUp = false;
         }
 
         partial void OnCreated();
