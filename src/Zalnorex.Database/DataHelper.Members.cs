@@ -57,12 +57,13 @@ namespace Zalnorex.Database
                 try
                 {
                     ZalnorexDataContext db = GetDbContext();
-                    return db.Members.Single(o => o.MemberID == memberID);
+                    return db.Members.SingleOrDefault(o => o.MemberID == memberID);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    log.Error(ex.ToString(), "GetMemberByID");
+                    throw;
                 }
-                return null;
             }
 
             /// <summary>
@@ -171,8 +172,8 @@ namespace Zalnorex.Database
                 }
                 catch (Exception ex)
                 {
-                    log.Debug(ex.ToString(), "MemberIDAvailable");
-                    return false;
+                    log.Error(ex.ToString(), "MemberIDAvailable");
+                    throw;
                 }
             }
         }

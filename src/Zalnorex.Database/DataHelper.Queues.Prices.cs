@@ -25,8 +25,8 @@ namespace Zalnorex.Database
                 }
                 catch (Exception ex)
                 {
-                    log.Debug(ex.ToString(), "GetWebsite");
-                    return null;
+                    log.Error(ex.ToString(), "GetWebsite");
+                    throw;
                 }
             }
 

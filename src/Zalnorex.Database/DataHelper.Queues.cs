@@ -167,11 +167,10 @@ namespace Zalnorex.Database
 
                     return retval;
                 }
-                catch
+                catch (Exception ex)
                 {
-                    log.Debug("The Mailbox: " + address + " was not found");
-
-                    return null;
+                    log.Error("Error finding the Mailbox: " + address + ": " + ex);
+                    throw;
                 }
 
             }
