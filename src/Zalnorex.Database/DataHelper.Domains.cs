@@ -87,7 +87,7 @@ namespace Zalnorex.Database
                 }
                 catch (Exception ex)
                 {
-                    log.Debug(ex.ToString(), "UpdateDomainInQueue");
+                    log.Error(ex.ToString(), "UpdateDomainInQueue");
                     return null;
                 }
             }

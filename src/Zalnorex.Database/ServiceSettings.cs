@@ -691,7 +691,7 @@ namespace Zalnorex.Database
             get
             {
                 try { return Melvimex.ExtensionMethods.StringExtenders.ToObjectFromXml<Data.Provisioning.Domains.DomainRegistrationInfo>(settingsCache["DomainRegistrant"].Value); }
-                catch { return new Data.Provisioning.Domains.DomainRegistrationInfo(); }
+                catch (Exception ex) { log.Error("Error reading the DomainRegistrant setting: " + ex); return new Data.Provisioning.Domains.DomainRegistrationInfo(); }
             }
         }
 
